@@ -11,6 +11,15 @@ namespace GDIStarField
 	// container for the Timer class example.
 	public partial class Form1 : System.Windows.Forms.Form
 	{
+		private System.ComponentModel.Container components;
+		private System.Timers.Timer timer1;
+		private Bitmap bgrd;
+
+		//props on x, y, z, prev x, prev y one for each star
+		private float[,] stars;
+		private int width;
+		private int height;
+
 		public Form1()
 		{
 			components = null;
@@ -143,6 +152,25 @@ namespace GDIStarField
 				stars[a, 0] = RandomNumberGenerator.Next() % 70 - 35;
 				stars[a, 1] = RandomNumberGenerator.Next() % 70 - 35;
 				stars[a, 2] = RandomNumberGenerator.Next() % 100 + 1;
+			}
+		}
+
+		//	each star comes nearer.. one that went past us starts again far away
+		private void MoveStars()
+		{
+			var RandomNumberGenerator = new System.Random();
+
+			for (var a=0 ; a<300; a++) 
+			{
+				stars[a, 2] -= 3;
+				if (stars[a, 2] <= 0) 
+				{
+					stars[a, 0] = RandomNumberGenerator.Next() % 70 - 35;
+					stars[a, 1] = RandomNumberGenerator.Next() % 70 - 35;
+					stars[a, 2] += 100;
+				}
+				stars[a, 3] = stars[a, 0] / stars[a, 2] * width + width / 2;
+				stars[a, 4] = stars[a, 1] / stars[a, 2] * height + height / 2;
 			}
 		}
 

@@ -1,0 +1,8 @@
+namespace winappNewUI
+{
+	public enum AccountType
+	{
+		User,
+		Administrator
+	}
+}
