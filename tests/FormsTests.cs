@@ -35,12 +35,12 @@ public class FormsTests
 			Pump();
 			var stars = (float[,])Field(form, "stars");
 			var bitmap = (Bitmap)Field(form, "bgrd");
-			float width = form.ClientSize.Width, height = form.ClientSize.Height;
+			int width = form.ClientSize.Width, height = form.ClientSize.Height;
 			for (var a = 0; a < 300; a++)
 			{
 				Assert.InRange(stars[a, 2], float.Epsilon, 100);
-				Assert.Equal(stars[a, 0] / stars[a, 2] * width + (int)width / 2, stars[a, 3], 3);
-				Assert.Equal(stars[a, 1] / stars[a, 2] * height + (int)height / 2, stars[a, 4], 3);
+				Assert.Equal(stars[a, 0] / stars[a, 2] * width + width / 2, stars[a, 3], 3);
+				Assert.Equal(stars[a, 1] / stars[a, 2] * height + height / 2, stars[a, 4], 3);
 			}
 			var drawn = false;
 			for (var x = 0; x < bitmap.Width && !drawn; x++)
