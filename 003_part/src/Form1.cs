@@ -125,11 +125,13 @@ namespace GDIStarField
 		{
 			Graphics grp = Graphics.FromImage(bgrd);
 			grp.Clear(System.Drawing.Color.Black);
+			grp.Dispose();
 			DeleteStars();
 			MoveStars();
 			PlotStars();
 			var g = CreateGraphics();
 			g.DrawImage(bgrd, 0, 0);
+			g.Dispose();
 		}
 
 

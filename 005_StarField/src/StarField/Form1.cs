@@ -108,6 +108,7 @@ namespace winappStarField
 			// Clear the background.
 			Graphics gr = Graphics.FromImage(bgrd);
 			gr.Clear(Color.Black);
+			gr.Dispose();
 
 			// Erase the stars.
 			DeleteStars();
@@ -121,6 +122,7 @@ namespace winappStarField
 			// Buffer: Put the star field onto the form.
 			Graphics gr1 = this.CreateGraphics();
 			gr1.DrawImage(bgrd, 0, 0);
+			gr1.Dispose();
 		}
 
 		// Erase the stars.
