@@ -105,18 +105,18 @@ namespace GDIStarField
 
 		private void DrawStar(int x, int y, int z, int color)
 		{
-			var stn = Color.FromArgb(color, color, color);
+			var starColor = Color.FromArgb(color, color, color);
 
 			//	generate a.. "star."	TINY smear, sure but still, in a pinch.
-			var s = 3 - (z/33);
+			var size = 3 - (z/33);
 
-			for (var i=0 ; i<s ; i++) 
-				for (var j=0 ; j<s ; j++) 
+			for (var i=0 ; i<size ; i++) 
+				for (var j=0 ; j<size ; j++) 
 					if (((x+i)>=0)
 						&& ((x+i)<(bgrd.Width)) 
 						&& ((y+j)>=0) 
 						&& ((y+j)<(bgrd.Height)))  
-						bgrd.SetPixel(x + i, y + j, stn);
+						bgrd.SetPixel(x + i, y + j, starColor);
 		}
 
 
@@ -147,28 +147,28 @@ namespace GDIStarField
 
 		private void InitStars() 
 		{
-			var RandomNumberGenerator = new System.Random();
+			var random = new System.Random();
 
 			for (var a=0 ; a<300; a++) 
 			{
-				stars[a, 0] = RandomNumberGenerator.Next() % 70 - 35;
-				stars[a, 1] = RandomNumberGenerator.Next() % 70 - 35;
-				stars[a, 2] = RandomNumberGenerator.Next() % 100 + 1;
+				stars[a, 0] = random.Next() % 70 - 35;
+				stars[a, 1] = random.Next() % 70 - 35;
+				stars[a, 2] = random.Next() % 100 + 1;
 			}
 		}
 
 		//	each star comes nearer.. one that went past us starts again far away
 		private void MoveStars()
 		{
-			var RandomNumberGenerator = new System.Random();
+			var random = new System.Random();
 
 			for (var a=0 ; a<300; a++) 
 			{
 				stars[a, 2] -= 3;
 				if (stars[a, 2] <= 0) 
 				{
-					stars[a, 0] = RandomNumberGenerator.Next() % 70 - 35;
-					stars[a, 1] = RandomNumberGenerator.Next() % 70 - 35;
+					stars[a, 0] = random.Next() % 70 - 35;
+					stars[a, 1] = random.Next() % 70 - 35;
 					stars[a, 2] += 100;
 				}
 				stars[a, 3] = stars[a, 0] / stars[a, 2] * width + width / 2;
@@ -180,8 +180,7 @@ namespace GDIStarField
 		{
 			for (var a=0 ; a<300; a++) 
 			{
-				var f = stars[a, 2];
-				DrawStar((int)stars[a, 3], (int)stars[a, 4], (int)stars[a, 2], (255 - (int)(f*2)));
+				DrawStar((int)stars[a, 3], (int)stars[a, 4], (int)stars[a, 2], (255 - (int)(stars[a, 2]*2)));
 			}
 		}
 
